@@ -11,6 +11,7 @@ namespace EvnoTo
 	/// </summary>
 	internal class InfosPourDessin
 	{
+		public const char PREMIER_PLAN_OUI = '1';
 		public char typeDessin = 'C';
 		public int idVue = -1;
 		public Boolean estPile = false ;

@@ -101,7 +101,7 @@ namespace EvnoTo
             }
 
             // Start program
-                Application.Run(new MainForm());
+                Application.Run(new VueCamions(""));
         }
     }
 }

@@ -525,7 +525,7 @@ namespace EvnoTo
 
             // Every top-view rectangle is flagged as a stack; a double-click uses this flag to
             // open the stack details instead of the item details.
-            foreach (var c in DessinVues2D.vueDeDessus.listeRectangles)
+            foreach (DessinRectangle c in DessinVues2D.vueDeDessus.listeRectangles)
             {
                 c.infosDessin.estPile = true;
             }

@@ -1,0 +1,73 @@
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EvnoTo.Tests
+{
+    /// <summary>
+    /// Rules the screens rest on: decoding of fields and numbers, grids with break rows, and the
+    /// hit test and bounds of a 3D face.
+    /// </summary>
+    public class RulesTests
+    {
+        [Fact]
+        public void DoubleParseReadsBothDecimalMarks()
+        {
+            Assert.Equal(12.5, ClassUtils.doubleParse("12,5"), 6);
+            Assert.Equal(3.05, ClassUtils.doubleParse("3.05"), 6);
+            Assert.Equal(7, ClassUtils.doubleParse("7"), 6);
+        }
+
+        [Fact]
+        public void ListsDropTheTrailingSeparatorButLabelsKeepBothParts()
+        {
+            ListBox listBox = new ListBox();
+            string liste = "T1@T2@";
+            ClassUtils.FillListBox(ref listBox, "@", ref liste);
+            Assert.Equal(new object[] { "T1", "T2" }, new ArrayList(listBox.Items).ToArray());
+
+            ArrayList libelles = new ArrayList();
+            liste = "ID_A#Texte A@ID_B#Texte B";
+            ClassUtils.FillArrayListLibelle(ref libelles, "@", "#", ref liste);
+            Assert.Equal(2, libelles.Count);
+            Assert.Equal("ID_B", ((libelle)libelles[1]).id);
+            Assert.Equal("Texte B", ((libelle)libelles[1]).value);
+        }
+
+        [Fact]
+        public void AnEmptyRowIsABreakRowWithTheGivenStyle()
+        {
+            DataGridView grid = new DataGridView();
+            grid.ColumnCount = 2;
+            grid.RowCount = 5; // four rows of text and the row for new records
+            DataGridViewCellStyle rupture = new DataGridViewCellStyle();
+            rupture.BackColor = Color.Aquamarine;
+            string clip = "Pile\tPoids\r1\t20\r\r2\t35";
+
+            ClassUtils.SetClipGridAvecRupture(ref grid, ref clip, rupture);
+
+            Assert.Equal("20", grid[1, 1].Value);
+            Assert.Equal("", grid[0, 2].Value);
+            Assert.Equal(Color.Aquamarine, grid[1, 2].Style.BackColor);
+            Assert.Equal("2", grid[0, 3].Value);
+            Assert.NotEqual(Color.Aquamarine, grid[0, 3].Style.BackColor);
+        }
+
+        [Fact]
+        public void AFaceIsHitWhereItIsDrawnAndBoundedAtItsScale()
+        {
+            Polygone3D face = new Polygone3D(new Point[] { new Point(2, 3), new Point(12, 3), new Point(12, 8), new Point(2, 8) });
+            Point trans = new Point(100, 50);
+            Point dedans = new Point(120, 60);
+            Point dehors = new Point(90, 60);
+
+            Assert.True(face.TestSelection(ref dedans, ref trans, 2.0));
+            Assert.False(face.TestSelection(ref dehors, ref trans, 2.0));
+            Assert.Equal(24, face.GetXMax(2.0));
+            Assert.Equal(4, face.GetXMin(2.0));
+            Assert.Equal(16, face.GetYMax(2.0));
+            Assert.Equal(6, face.GetYMin(2.0));
+        }
+    }
+}
