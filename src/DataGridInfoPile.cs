@@ -151,6 +151,7 @@ namespace EvnoTo
 			// 
 			// dataGridInfoDL
 			// 
+			this.dataGridInfoDL.AllowUserToAddRows = false;
 			this.dataGridInfoDL.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridInfoDL.Location = new System.Drawing.Point(12, 313);
 			this.dataGridInfoDL.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
@@ -161,6 +162,7 @@ namespace EvnoTo
 			// 
 			// dataGridInfoPile
 			// 
+			this.dataGridInfoPile.AllowUserToAddRows = false;
 			this.dataGridInfoPile.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			this.dataGridInfoPile.Location = new System.Drawing.Point(12, 32);
 			this.dataGridInfoPile.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);

@@ -1388,6 +1388,7 @@ namespace EvnoTo
             // 
             this.dataGridInfosCamion.BackgroundColor = System.Drawing.SystemColors.ActiveBorder;
             this.dataGridInfosCamion.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.None;
+            this.dataGridInfosCamion.AllowUserToAddRows = false;
             this.dataGridInfosCamion.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridInfosCamion.GridColor = System.Drawing.SystemColors.ControlDarkDark;
             this.dataGridInfosCamion.Location = new System.Drawing.Point(439, 44);
@@ -1462,6 +1463,7 @@ namespace EvnoTo
             // 
             // dataGridLegende
             // 
+            this.dataGridLegende.AllowUserToAddRows = false;
             this.dataGridLegende.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridLegende.Location = new System.Drawing.Point(19, 616);
             this.dataGridLegende.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);

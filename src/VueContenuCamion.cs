@@ -107,6 +107,7 @@ namespace EvnoTo
             // 
             // dataGridBinStacks
             // 
+            this.dataGridBinStacks.AllowUserToAddRows = false;
             this.dataGridBinStacks.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridBinStacks.Location = new System.Drawing.Point(11, 11);
             this.dataGridBinStacks.Margin = new System.Windows.Forms.Padding(2);

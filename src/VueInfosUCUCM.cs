@@ -86,6 +86,7 @@ namespace EvnoTo
             // 
             // dataGridInfoDL
             // 
+            this.dataGridInfoDL.AllowUserToAddRows = false;
             this.dataGridInfoDL.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dataGridInfoDL.Location = new System.Drawing.Point(12, 49);
             this.dataGridInfoDL.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);

@@ -269,13 +269,11 @@ namespace LoadEngineStub
 		}
 
 		/// <summary>
-		/// Lignes separees par "\r", cellules par "\t", la ligne 0 les titres. Le nombre de lignes
-		/// compte la ligne des nouveaux enregistrements de la grille, que le programme inclut dans
-		/// RowCount.
+		/// Lignes separees par "\r", cellules par "\t", la ligne 0 les titres; lignes, colonnes, texte.
 		/// </summary>
 		static string[] Grille(List<string[]> lignes)
 		{
-			return new[] { (lignes.Count + 1).ToString(), lignes.Max(l => l.Length).ToString(), string.Join("\r", lignes.Select(l => string.Join("\t", l))) };
+			return new[] { lignes.Count.ToString(), lignes.Max(l => l.Length).ToString(), string.Join("\r", lignes.Select(l => string.Join("\t", l))) };
 		}
 
 		static List<string[]> ClipInfosCamion(Camion k)

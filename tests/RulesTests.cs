@@ -39,8 +39,9 @@ namespace EvnoTo.Tests
         public void AnEmptyRowIsABreakRowWithTheGivenStyle()
         {
             DataGridView grid = new DataGridView();
+            grid.AllowUserToAddRows = false;
             grid.ColumnCount = 2;
-            grid.RowCount = 5; // four rows of text and the row for new records
+            grid.RowCount = 4;
             DataGridViewCellStyle rupture = new DataGridViewCellStyle();
             rupture.BackColor = Color.Aquamarine;
             string clip = "Pile\tPoids\r1\t20\r\r2\t35";
