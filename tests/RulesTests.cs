@@ -36,6 +36,28 @@ namespace EvnoTo.Tests
         }
 
         [Fact]
+        public void AnIniLineGivesATrimmedKeyAndValue()
+        {
+            Parametre parametre = new Parametre();
+            Assert.True(parametre.decode("  CHALLENGE_ROADEF_ARBO_DATA_DIALOG = dialog "));
+            Assert.Equal("CHALLENGE_ROADEF_ARBO_DATA_DIALOG", parametre.cle);
+            Assert.Equal("dialog", parametre.valeur);
+        }
+
+        [Fact]
+        public void DensityColoursChangeAtTheBandLimits()
+        {
+            char mode = PenBrush.modeColoriage;
+            PenBrush.modeColoriage = 'd';
+            InfosPourDessin a = new InfosPourDessin { densite = 50 }, b = new InfosPourDessin { densite = 51 };
+            InfosPourDessin c = new InfosPourDessin { densite = 1000 }, d = new InfosPourDessin { densite = 1001 };
+            Assert.NotSame(PenBrush.getBrushRectangle(ref a), PenBrush.getBrushRectangle(ref b));
+            Assert.NotSame(PenBrush.getBrushRectangle(ref c), PenBrush.getBrushRectangle(ref d));
+            Assert.Equal(((SolidBrush)PenBrush.getBrushRectangle(ref d)).Color, PenBrush.getCouleurPourGridLegende(7));
+            PenBrush.modeColoriage = mode;
+        }
+
+        [Fact]
         public void AnEmptyRowIsABreakRowWithTheGivenStyle()
         {
             DataGridView grid = new DataGridView();
@@ -69,6 +91,36 @@ namespace EvnoTo.Tests
             Assert.Equal(4, face.GetXMin(2.0));
             Assert.Equal(16, face.GetYMax(2.0));
             Assert.Equal(6, face.GetYMin(2.0));
+        }
+    }
+
+    /// <summary>
+    /// What the screens make of the engine's answers: a refused answer and a truck in anomaly.
+    /// </summary>
+    [Collection("Moteur")]
+    public class AnswersTests
+    {
+        [Fact]
+        public void AnAnswerWithAnotherFieldCountIsAFailure()
+        {
+            InfosCamion infos = new InfosCamion();
+            Assert.Equal(CR.KO, LOADServices.GetInfosCamion("TR-999", ref infos));
+            Assert.Equal(CR.OK, LOADServices.GetInfosCamion("TR-201", ref infos));
+            Assert.Equal(7200, infos.longueurCamion);
+        }
+
+        [Fact]
+        public void AnOverweightTruckIsMarkedInAnomaly()
+        {
+            using (VueCamions vue = new VueCamions(""))
+            {
+                InfosCamion infos = (InfosCamion)Acces.Champ(vue, "infosCamionCourant");
+                Assert.True(infos.camionOK);
+                Acces.Controle<ListBox>(vue, "listBoxCamions").SelectedIndex = 1;
+                Assert.False(infos.camionOK);
+                Assert.Equal('1', infos.cAvecAnos);
+                Assert.Equal('1', (char)Acces.Champ(vue, "DepassementPoids"));
+            }
         }
     }
 }
