@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using PdfSharp.Drawing;
@@ -69,31 +70,19 @@ namespace EvnoTo
 
 		public int GetXMax(double echelle)
 		{
-			int maxi = (int)(echelle * points[0].X);
-			foreach (Point p in points)
-				if (maxi < (int)(echelle * p.X)) maxi = (int)(echelle * p.X);
-			return (maxi);
+			return (points.Max(p => (int)(echelle * p.X)));
 		}
 		public int GetXMin(double echelle)
 		{
-			int mini = (int)(echelle * points[0].X);
-			foreach (Point p in points)
-				if (mini > (int)(echelle * p.X)) mini = (int)(echelle * p.X);
-			return (mini);
+			return (points.Min(p => (int)(echelle * p.X)));
 		}
 		public int GetYMax(double echelle)
 		{
-			int maxi = (int)(echelle * points[0].Y);
-			foreach (Point p in points)
-				if (maxi < (int)(echelle * p.Y)) maxi = (int)(echelle * p.Y);
-			return (maxi);
+			return (points.Max(p => (int)(echelle * p.Y)));
 		}
 		public int GetYMin(double echelle)
 		{
-			int mini = (int)(echelle * points[0].Y);
-			foreach (Point p in points)
-				if (mini > (int)(echelle * p.Y)) mini = (int)(echelle * p.Y);
-			return (mini);
+			return (points.Min(p => (int)(echelle * p.Y)));
 		}
 	}
 }

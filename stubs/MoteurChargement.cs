@@ -158,7 +158,8 @@ namespace LoadEngineStub
 				case "LOAD_GetClipInfoPile/3":
 					return Grille(ClipInfoPile(Calcule2D(s, f[1]).dessus.Single(r => r.idVue == int.Parse(f[2])).pile));
 				case "LOAD_GetClipRectDL/4":
-					return Grille(ClipArticles(RectDL(s, CamionConnu(f[1]), int.Parse(f[2]), f[3])));
+					camion = CamionConnu(f[1]);
+					return Grille(ClipArticles(camion, RectDL(s, camion, int.Parse(f[2]), f[3])));
 				case "LOAD_CalculCubes3D/3":
 					s.camion3D = CamionConnu(f[1]);
 					s.echelle3D = double.Parse(f[2], CultureInfo.InvariantCulture) / s.camion3D.largeur;
@@ -333,9 +334,8 @@ namespace LoadEngineStub
 			return Calcule2D(s, k.ident).Tous.Single(r => r.idVue == id).Articles;
 		}
 
-		List<string[]> ClipArticles(List<Article> articles)
+		static List<string[]> ClipArticles(Camion k, List<Article> articles)
 		{
-			Camion k = chargement.camions.First(c => c.articles.Contains(articles[0]));
 			List<string[]> lignes = new List<string[]> { TITRES_ARTICLE };
 			foreach (Article a in articles)
 			{
