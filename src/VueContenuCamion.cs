@@ -14,6 +14,7 @@ namespace EvnoTo
         #region  Variables
         private string camion = "";
         private int heigthMaxGridInfoBloc;  
+        private int initOK;
         private int m_nb_row_info_bloc = 1;
         private int m_nb_col_info_bloc = 1;
 
@@ -57,6 +58,7 @@ namespace EvnoTo
             ClassUtils.FitSizeGridToContent(ref dataGridBinStacks, wd, heigthMaxGridInfoBloc);
 
             dataGridBinStacks.Refresh();
+            initOK = AppConst.OK;
         }
         private void initGridInfoBloc()
         {
@@ -74,6 +76,9 @@ namespace EvnoTo
         /// </summary>
         private void VueContenuCamion_Resize(object sender, EventArgs e)
         {
+            // Resize events raised while the form is being built leave the grid alone.
+            if (initOK != AppConst.OK)
+                return;
             heigthMaxGridInfoBloc = this.Height - dataGridBinStacks.Top - 50;
             int wd = this.Width - dataGridBinStacks.Left - 20;
             ClassUtils.FitSizeGridToContent(ref dataGridBinStacks, wd, heigthMaxGridInfoBloc);

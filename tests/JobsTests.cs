@@ -223,6 +223,7 @@ namespace EvnoTo.Tests
             {
                 DataGridView grille = Controle<DataGridView>(fenetre, "dataGridBinStacks");
                 Assert.Equal(1 + 36 + 14, grille.RowCount);
+                Assert.True(grille.Height > 10 * grille.Rows[0].Height);
                 Assert.Equal("101-001", grille[2, 1].Value);
                 Assert.Equal(14, grille.Rows.Cast<DataGridViewRow>().Count(r => r.Cells[0].Style.BackColor == Color.Aquamarine));
                 Assert.Equal("101-036", grille[2, grille.RowCount - 1].Value);
