@@ -898,13 +898,11 @@ namespace EvnoTo
         
         private void butChoixCamion_Click(object sender, EventArgs e)
         {
-            infosCamionCourant.nomCamion = this.textCamion.Text;
             // Only a name that exactly matches a list entry is selected, and the change goes
-            // through SelectedValueChanged; an unknown name changes nothing on screen, but it is
-            // left in nomCamion.
-            int n = listBoxCamions.Items.IndexOf(infosCamionCourant.nomCamion);
+            // through SelectedValueChanged, which sets nomCamion; an unknown name changes nothing.
+            int n = listBoxCamions.Items.IndexOf(this.textCamion.Text);
             if (n >= 0)
-                listBoxCamions.SelectedIndex = listBoxCamions.Items.IndexOf(infosCamionCourant.nomCamion);
+                listBoxCamions.SelectedIndex = n;
         }
 
         // indique s'il faut redimensionner le camion affiché en fonction de la grande

@@ -93,6 +93,7 @@ namespace EvnoTo.Tests
                 Controle<Button>(vue, "butChoixCamion").PerformClick();
                 Assert.Equal("TR-201", liste.Text);
                 Assert.Equal("TR-201", infos[0, 1].Value);
+                Assert.Equal("TR-201", ((InfosCamion)Champ(vue, "infosCamionCourant")).nomCamion);
             }
         }
 
