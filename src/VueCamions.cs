@@ -1178,6 +1178,8 @@ namespace EvnoTo
                 grid[1, i].Style.SelectionBackColor = Color.Black;
             }
             grid.CurrentCell = null;
+            // Mono does not always resize the AllCells text column when its values are set.
+            grid.AutoResizeColumn(1, DataGridViewAutoSizeColumnMode.AllCells);
             grid.Visible = true;
             grid.ReadOnly = true;
             grid.Refresh();

@@ -168,6 +168,11 @@ namespace EvnoTo.Tests
                 DessinVue2D vues = (DessinVue2D)Champ(vue, "DessinVues2D");
                 DessinRectangle pile = (DessinRectangle)vues.vueDeDessus.listeRectangles[0];
                 Assert.Equal(legende[0, pile.infosDessin.idFournisseur].Style.BackColor, ((SolidBrush)PenBrush.getBrushRectangle(ref pile.infosDessin)).Color);
+
+                Controle<ListBox>(vue, "listBoxCamions").SelectedItem = "TR-201";
+                Controle<ComboBox>(vue, "comboBoxLegendes").SelectedItem = "Supplier";
+                Assert.Equal(new[] { "ALPHA", "BETA", "DELTA", "GAMMA" }, legende.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+                Assert.True(legende.Columns[1].Width >= legende.Rows.Cast<DataGridViewRow>().Max(r => TextRenderer.MeasureText((string)r.Cells[1].Value, legende.Font).Width));
             }
         }
 
