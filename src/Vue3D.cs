@@ -717,7 +717,7 @@ namespace EvnoTo
 			this.butXPlus.Location = new System.Drawing.Point(5, 21);
 			this.butXPlus.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butXPlus.Name = "butXPlus";
-			this.butXPlus.Size = new System.Drawing.Size(41, 22);
+			this.butXPlus.Size = new System.Drawing.Size(41, 26);
 			this.butXPlus.TabIndex = 2;
 			this.butXPlus.Text = "+";
 			this.butXPlus.UseVisualStyleBackColor = true;
@@ -728,7 +728,7 @@ namespace EvnoTo
 			this.butXMoins.Location = new System.Drawing.Point(5, 49);
 			this.butXMoins.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butXMoins.Name = "butXMoins";
-			this.butXMoins.Size = new System.Drawing.Size(41, 22);
+			this.butXMoins.Size = new System.Drawing.Size(41, 26);
 			this.butXMoins.TabIndex = 3;
 			this.butXMoins.Text = "-";
 			this.butXMoins.UseVisualStyleBackColor = true;
@@ -739,7 +739,7 @@ namespace EvnoTo
 			this.butXmoinsMoins.Location = new System.Drawing.Point(68, 49);
 			this.butXmoinsMoins.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butXmoinsMoins.Name = "butXmoinsMoins";
-			this.butXmoinsMoins.Size = new System.Drawing.Size(41, 22);
+			this.butXmoinsMoins.Size = new System.Drawing.Size(41, 26);
 			this.butXmoinsMoins.TabIndex = 5;
 			this.butXmoinsMoins.Text = "--";
 			this.butXmoinsMoins.UseVisualStyleBackColor = true;
@@ -750,7 +750,7 @@ namespace EvnoTo
 			this.butXplusPlus.Location = new System.Drawing.Point(68, 21);
 			this.butXplusPlus.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butXplusPlus.Name = "butXplusPlus";
-			this.butXplusPlus.Size = new System.Drawing.Size(41, 22);
+			this.butXplusPlus.Size = new System.Drawing.Size(41, 26);
 			this.butXplusPlus.TabIndex = 4;
 			this.butXplusPlus.Text = "++";
 			this.butXplusPlus.UseVisualStyleBackColor = true;
@@ -761,7 +761,7 @@ namespace EvnoTo
 			this.butYMoinsMoins.Location = new System.Drawing.Point(68, 43);
 			this.butYMoinsMoins.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butYMoinsMoins.Name = "butYMoinsMoins";
-			this.butYMoinsMoins.Size = new System.Drawing.Size(41, 22);
+			this.butYMoinsMoins.Size = new System.Drawing.Size(41, 26);
 			this.butYMoinsMoins.TabIndex = 9;
 			this.butYMoinsMoins.Text = "--";
 			this.butYMoinsMoins.UseVisualStyleBackColor = true;
@@ -772,7 +772,7 @@ namespace EvnoTo
 			this.butYPlusPlus.Location = new System.Drawing.Point(68, 15);
 			this.butYPlusPlus.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butYPlusPlus.Name = "butYPlusPlus";
-			this.butYPlusPlus.Size = new System.Drawing.Size(41, 22);
+			this.butYPlusPlus.Size = new System.Drawing.Size(41, 26);
 			this.butYPlusPlus.TabIndex = 8;
 			this.butYPlusPlus.Text = "++";
 			this.butYPlusPlus.UseVisualStyleBackColor = true;
@@ -783,7 +783,7 @@ namespace EvnoTo
 			this.butYMoins.Location = new System.Drawing.Point(5, 43);
 			this.butYMoins.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butYMoins.Name = "butYMoins";
-			this.butYMoins.Size = new System.Drawing.Size(41, 22);
+			this.butYMoins.Size = new System.Drawing.Size(41, 26);
 			this.butYMoins.TabIndex = 7;
 			this.butYMoins.Text = "-";
 			this.butYMoins.UseVisualStyleBackColor = true;
@@ -794,7 +794,7 @@ namespace EvnoTo
 			this.butYPlus.Location = new System.Drawing.Point(5, 15);
 			this.butYPlus.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butYPlus.Name = "butYPlus";
-			this.butYPlus.Size = new System.Drawing.Size(41, 22);
+			this.butYPlus.Size = new System.Drawing.Size(41, 26);
 			this.butYPlus.TabIndex = 6;
 			this.butYPlus.Text = "+";
 			this.butYPlus.UseVisualStyleBackColor = true;
@@ -805,7 +805,7 @@ namespace EvnoTo
 			this.butZMoinsMoins.Location = new System.Drawing.Point(68, 46);
 			this.butZMoinsMoins.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butZMoinsMoins.Name = "butZMoinsMoins";
-			this.butZMoinsMoins.Size = new System.Drawing.Size(41, 22);
+			this.butZMoinsMoins.Size = new System.Drawing.Size(41, 26);
 			this.butZMoinsMoins.TabIndex = 13;
 			this.butZMoinsMoins.Text = "--";
 			this.butZMoinsMoins.UseVisualStyleBackColor = true;
@@ -816,7 +816,7 @@ namespace EvnoTo
 			this.butZPlusPlus.Location = new System.Drawing.Point(68, 17);
 			this.butZPlusPlus.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butZPlusPlus.Name = "butZPlusPlus";
-			this.butZPlusPlus.Size = new System.Drawing.Size(41, 22);
+			this.butZPlusPlus.Size = new System.Drawing.Size(41, 26);
 			this.butZPlusPlus.TabIndex = 12;
 			this.butZPlusPlus.Text = "++";
 			this.butZPlusPlus.UseVisualStyleBackColor = true;
@@ -827,7 +827,7 @@ namespace EvnoTo
 			this.butZMoins.Location = new System.Drawing.Point(5, 46);
 			this.butZMoins.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butZMoins.Name = "butZMoins";
-			this.butZMoins.Size = new System.Drawing.Size(41, 22);
+			this.butZMoins.Size = new System.Drawing.Size(41, 26);
 			this.butZMoins.TabIndex = 11;
 			this.butZMoins.Text = "-";
 			this.butZMoins.UseVisualStyleBackColor = true;
@@ -838,7 +838,7 @@ namespace EvnoTo
 			this.butZPlus.Location = new System.Drawing.Point(5, 17);
 			this.butZPlus.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
 			this.butZPlus.Name = "butZPlus";
-			this.butZPlus.Size = new System.Drawing.Size(41, 22);
+			this.butZPlus.Size = new System.Drawing.Size(41, 26);
 			this.butZPlus.TabIndex = 10;
 			this.butZPlus.Text = "+";
 			this.butZPlus.UseVisualStyleBackColor = true;
