@@ -46,6 +46,8 @@ namespace EvnoTo
 				MessageBox.Show (Globals.getLibelle ("ID_LIB_MESSAGE_ERREUR_DECODAGE"));
 				return 0;
 			}
+			// "-0" parses to 0, so the sign is read from the text; the fraction takes the same sign.
+			bool negatif = sChamp.Trim().StartsWith("-");
 			// No second field means there was no separator, so the integer part alone is returned.
 			ret = GetNextChampByRef (ref str, "/", indDep, out sChamp, out indDepNew);
 			if (ret != 1)
@@ -79,15 +81,15 @@ namespace EvnoTo
 						retVal = retVal / 10;
 					}
 				}
-				retVal = retVal + val ;
+				retVal = negatif ? val - retVal : val + retVal ;
 			}
 			catch
 			{
 			}
 
-			// A fraction that failed to add (retVal left at 0) falls below the integer part here,
-			// so this test reports it as a decoding error instead of returning a truncated value.
-			if (retVal < val - 0.00001)
+			// A fraction that failed to add (retVal left at 0) falls below the integer part in size
+			// here, so this test reports it as a decoding error instead of returning a truncated value.
+			if (Math.Abs(retVal) < Math.Abs(val) - 0.00001)
 			{
 				MessageBox.Show (Globals.getLibelle ("ID_LIB_MESSAGE_ERREUR_DECODAGE"));
 				return 0;
@@ -1015,9 +1017,8 @@ namespace EvnoTo
 					try
 					{
 						width = dataGrid.Columns[iCol].Width + 1;
-						// A null cell keeps the str from the previous cell, so that earlier text
-						// is measured again (and drawn again below).
-						str = dataGrid.Rows[iRow].Cells[iCol].Value.ToString();	
+						// A null cell gives an empty text.
+						str = Convert.ToString(dataGrid.Rows[iRow].Cells[iCol].Value);
 					}
 					catch{}
 					
@@ -1046,7 +1047,7 @@ namespace EvnoTo
 					try
 					{
 						width = dataGrid.Columns[iCol].Width + 1;
-						str = dataGrid.Rows[iRow].Cells[iCol].Value.ToString();
+						str = Convert.ToString(dataGrid.Rows[iRow].Cells[iCol].Value);
 					}
 					catch{}
                     rectCell = new Rectangle(t_x, t_y, (int)(width * zoom), (int)(height * zoom));
@@ -1061,6 +1062,9 @@ namespace EvnoTo
                 // after the last row.
                 if (iRow < dataGrid.RowCount - 1 && ((t_y + (int)(height * zoom)) > p.Height))
                 {
+                    // The graphics of a page added here is released once the page is full.
+                    if (p != pageCourante)
+                        gfx.Dispose();
                     p = document.AddPage();
                     p.Size = pageCourante.Size;
                     p.Orientation = pageCourante.Orientation;
@@ -1069,6 +1073,8 @@ namespace EvnoTo
                     t_y = 10;
                 }
             }
+            if (p != pageCourante)
+                gfx.Dispose();
 		}
 
         /// <summary>
@@ -1129,7 +1135,7 @@ namespace EvnoTo
                     {
                         try
                         {
-                            str = dataGrid.Rows[iRow].Cells[iCol].Value.ToString();
+                            str = Convert.ToString(dataGrid.Rows[iRow].Cells[iCol].Value);
                         }
                         catch { }
                         sizeAux = gfx.MeasureString(str, font);
@@ -1158,7 +1164,7 @@ namespace EvnoTo
                     {
                         try
                         {
-                            str = dataGrid.Rows[iRow].Cells[iCol].Value.ToString();
+                            str = Convert.ToString(dataGrid.Rows[iRow].Cells[iCol].Value);
                         }
                         catch { }
                         XSize sizeA = gfx.MeasureString(str, font);
@@ -1206,7 +1212,7 @@ namespace EvnoTo
                         try
                         {
                             widthFinal = (int)arrayWidth[iCol];
-                            str = dataGrid.Rows[iRow].Cells[iCol].Value.ToString();
+                            str = Convert.ToString(dataGrid.Rows[iRow].Cells[iCol].Value);
                         }
                         catch { }
                         rectCell = new Rectangle(t_x, t_y, (int)(widthFinal * zoom), (int)(heightFinal * zoom));
@@ -1217,12 +1223,14 @@ namespace EvnoTo
                     }
                 }
                 catch { }
-                // Rows after the first restart at x 5, not trans.X.
-                t_x = 5;
+                t_x = trans.X;
                 // Breaks when the next row would not fit, estimating with this row's height. Added
                 // pages are always A2 landscape, whatever pageCourante is.
                 if ((t_y + (int)(2 * heightFinal * zoom)) > (double)(p.Height))
                 {
+                    // The graphics of a page added here is released once the page is full.
+                    if (p != pageCourante)
+                        gfx.Dispose();
                     p = document.AddPage();
                     p.Size = PageSize.A2;
                     p.Orientation = PageOrientation.Landscape;
@@ -1235,6 +1243,8 @@ namespace EvnoTo
                     t_y += (int)(heightFinal * (zoom));
                 }
             }
+            if (p != pageCourante)
+                gfx.Dispose();
         }
 		#endregion 
 	}

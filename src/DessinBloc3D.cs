@@ -103,8 +103,7 @@ namespace EvnoTo
 		}
 
 		/// <summary>
-		/// The setter calls Selectionner on every polygon whatever the value, so setting false does
-		/// not deselect them; use Deselectionner for that.
+		/// The setter selects or deselects every polygon with the block.
 		/// </summary>
 		public bool Select
 		{
@@ -113,7 +112,10 @@ namespace EvnoTo
 				select = value;
 				foreach (Polygone3D poly in listePolygones)
 				{
-					poly.Selectionner();
+					if (value)
+						poly.Selectionner();
+					else
+						poly.Deselectionner();
 				}
 			}
 			get

@@ -72,8 +72,10 @@ namespace EvnoTo
 			// A white box 2 px larger than the text on each side is centred in the rectangle so
 			// the code stays readable over the fill colour.
 			Rectangle rectExterne = new Rectangle(new Point((int)(rect.Left+rect.Width/2-tailleTexte.Width/2 -2), (int)(rect.Top+rect.Height/2-tailleTexte.Height/2 -2)), new Size((int)(tailleTexte.Width + 4.5), (int)(tailleTexte.Height + 4.5)));
-			e.Graphics.FillRectangle(new System.Drawing.SolidBrush(Color.FromArgb(255, 255, 255)), rectExterne);
+			using (Brush fond = new System.Drawing.SolidBrush(Color.FromArgb(255, 255, 255)))
+				e.Graphics.FillRectangle(fond, rectExterne);
 			e.Graphics.DrawString(this.infosAffichage.idAffichage, maFont, PenBrush.getBrushAffichCode(), rectExterne.Left + 2, rectExterne.Top + 2);
+			maFont.Dispose();
 		}
 
 		public void EncadrerSelection(char mode, ref Point trans, ref Point origine, double echelle, PaintEventArgs e)

@@ -46,6 +46,8 @@ namespace EvnoTo
 
 		//Separateur de datas dans les chaines construites.
 		private const string SepService="|";
+		//Delai de reponse du service, en millisecondes.
+		private const int N_DELAI_MAX_REPONSE_MS=60000;
 
 		//Nombre de champs des CS et SC.
 		private const int N_LOAD_CHAMP_CS_USERNAME					=0;
@@ -380,25 +382,25 @@ namespace EvnoTo
 		private const int N_LOAD_CHAMP_SC_GETPATHREPERTOIRE_FICHIERSPDF__PATH=1;
 
 		/// <summary>
-		/// This does a linear search and returns the first entry whose key matches exactly
+		/// This does a linear search and returns the last entry whose key matches exactly
 		/// (ordinal, case-sensitive). It returns null if the key is absent.
 		/// </summary>
 		public static string  getValeurParametre(string cle)
 		{
-				// Entries are only ever appended. If the same key is added twice, the earlier one
-				// keeps winning, so a working directory set through setInfosWorkingDir before
-				// decodeFichierIni is not replaced by the ini value.
+				// Entries are only ever appended. If the same key is added twice, the later one
+				// wins, so the ini value replaces a working directory set before through
+				// setInfosWorkingDir, and a second setInfosWorkingDir replaces the first.
+				string valeur=null;
 				foreach (Parametre parametre in listeParametres)
 				{
 					if (parametre.cle.CompareTo(cle)==0)
-						return(parametre.valeur);
+						valeur=parametre.valeur;
 				}
-				return(null);
+				return(valeur);
 		}
         public static string getPathRepertoireCommunication()
 		{
-            // When the key is missing, null + "/" gives "/", so the communication path becomes "/"
-            // rather than failing here.
+            // decodeFichierIni refuses an ini without the key, so the path is not "/" from it.
             return (getValeurParametre(S_PATH_REPERTOIRE_COMMUNICATION) + S_SEP_REP);
 		}
 
@@ -425,10 +427,7 @@ namespace EvnoTo
 			Parametre parametre=new Parametre();
 			parametre.cle=S_PATH_REPERTOIRE_COMMUNICATION;
 			parametre.valeur=workingDir;
-			// A new entry is appended each time rather than replacing the old one. Because of the
-			// first-match rule in getValeurParametre, a second call with a different directory
-			// adds an entry that getValeurParametre never returns; only the directory from the
-			// earliest matching entry is used.
+			// A new entry is appended each time; getValeurParametre returns the latest one.
 			listeParametres.Add(parametre);
 			// The cached path has to be refreshed here, because envoiMessage and testCommunication
 			// use pathRepertoireCommunication and never look up the parameter again.
@@ -440,7 +439,7 @@ namespace EvnoTo
 		/// </summary>
 		public static bool decodeFichierIni()
 		{
-			StreamReader monStreamReader;
+			StreamReader monStreamReader=null;
 			string fileName;
 			string lineRead;
 
@@ -465,8 +464,11 @@ namespace EvnoTo
 					lineRead=monStreamReader.ReadLine();
 				}
 				monStreamReader.Close();
+				// An ini without the communication directory is a failure, as is a read error.
+				if (getValeurParametre(S_PATH_REPERTOIRE_COMMUNICATION)==null)
+					throw new InvalidDataException(S_PATH_REPERTOIRE_COMMUNICATION);
 				// The cached communication path is recomputed after loading, so it reflects the
-				// first matching key across both sources.
+				// latest matching key across both sources.
 				pathRepertoireCommunication=getPathRepertoireCommunication();
 				return(true);
 			}
@@ -474,6 +476,8 @@ namespace EvnoTo
 			{
 				// Any failure, including a missing file or an exception from decode, is reported
 				// and gives false. Parameters added before the failure stay in the list.
+				if (monStreamReader!=null)
+					monStreamReader.Close();
 				MessageBox.Show("Probleme de lecture du fichier ini");
 				return(false);
 			}
@@ -585,11 +589,17 @@ namespace EvnoTo
 			//Attente reponse du serveur: attente de l'apparition du fichier reponseOK.
 			nomFichier=pathRepertoireCommunication+NOM_FIC_REPONSE_OK;
 			retour=0;
-			// This polls every 10 ms until reponseOK appears, about 100 checks a second. There is
-			// no timeout: the loop ends only when the file exists (1) or the existence test fails
-			// (CR.KO), so if the engine never answers, the call never returns.
+			// This polls every 10 ms until reponseOK appears, about 100 checks a second. The loop
+			// ends when the file exists (1), when the existence test fails (CR.KO), or when the
+			// engine has not answered within N_DELAI_MAX_REPONSE_MS (CR.KO).
+			DateTime limiteReponse=DateTime.Now.AddMilliseconds(N_DELAI_MAX_REPONSE_MS);
 			while (retour!=1)
 			{
+				if (DateTime.Now>limiteReponse)
+				{
+					MessageBox.Show("Probleme de repertoire de communication (pas de reponse du serveur)");
+					return(CR.KO);
+				}
 				Thread.Sleep(10);
 				// The result is compared with 1 and with CR.KO. Any other value keeps the loop
 				// waiting.

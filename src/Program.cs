@@ -55,9 +55,10 @@ namespace EvnoTo
                 if (retour != 1)            
                     return;                         
             
-            // permet d'acceder direct a l'interface sans fenere de connection
-            Globals.user = "demo_user";
-            Globals.password = "<PASSWORD>";
+            // permet d'acceder direct a l'interface sans fenere de connection, avec l'utilisateur
+            // du fichier ini
+            Globals.user = LOADServices.getValeurParametre("UTILISATEUR");
+            Globals.password = LOADServices.getValeurParametre("MOT_DE_PASSE");
 
             // user connection
             retour = LOADServices.ConnecterUser(Globals.user, Globals.password, out message, out authentificationRequest);

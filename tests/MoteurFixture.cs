@@ -12,8 +12,9 @@ namespace EvnoTo.Tests
 {
     /// <summary>
     /// The loading-engine stand-in on its sample data, in a folder of the tests' own, and the
-    /// program's start steps (Program.Main) up to the connected user. LOADServices keeps the first
-    /// communication folder it reads, so every test that talks to the engine shares this one.
+    /// program's start steps (Program.Main) up to the connected user. LOADServices holds one
+    /// communication folder for the whole process, so every test that talks to the engine
+    /// shares this one.
     /// </summary>
     public class MoteurFixture
     {

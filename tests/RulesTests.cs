@@ -17,6 +17,8 @@ namespace EvnoTo.Tests
             Assert.Equal(12.5, ClassUtils.doubleParse("12,5"), 6);
             Assert.Equal(3.05, ClassUtils.doubleParse("3.05"), 6);
             Assert.Equal(7, ClassUtils.doubleParse("7"), 6);
+            Assert.Equal(-1.5, ClassUtils.doubleParse("-1.5"), 6);
+            Assert.Equal(-0.25, ClassUtils.doubleParse("-0,25"), 6);
         }
 
         [Fact]
