@@ -59,9 +59,10 @@ namespace EvnoTo
 			}
 			initGridInfoPile();
 			ClassUtils.SetClipGrid(ref dataGridInfoPile, ref clip);
-			// Keeps the first row visible when scrolling. Rows[0] needs at least one row in the
-			// grid.
-			dataGridInfoPile.Rows[0].Frozen = true;
+			// Keeps the first row visible when scrolling; a failed or empty answer leaves no row
+			// to freeze.
+			if (dataGridInfoPile.RowCount > 0)
+				dataGridInfoPile.Rows[0].Frozen = true;
 			dataGridInfoPile.AutoResizeColumns();
 			// After the one-off resize, widths keep following the cell contents.
 			dataGridInfoPile.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
@@ -78,7 +79,8 @@ namespace EvnoTo
 			rupStyle.ForeColor = dataGridInfoPile.ForeColor;
 			rupStyle.BackColor = System.Drawing.Color.Aquamarine;
 			ClassUtils.SetClipGridAvecRupture(ref dataGridInfoDL, ref clip, rupStyle);
-			dataGridInfoDL.Rows[0].Frozen = true;
+			if (dataGridInfoDL.RowCount > 0)
+				dataGridInfoDL.Rows[0].Frozen = true;
 			dataGridInfoDL.AutoResizeColumns();
 			dataGridInfoDL.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 			

@@ -530,6 +530,7 @@ namespace EvnoTo
 			if (valRet != 1)
 			{
 				MessageBox.Show("Erreur GetInfosDessin3D");
+				return;
 			}
 
 			if (cDepassementCamion == '1')
@@ -607,6 +608,7 @@ namespace EvnoTo
 			{
 				VueInfosUCUCM infos = new VueInfosUCUCM(camionCourant,blocSelectionne.infosDessin.numero,'0');
 				infos.ShowDialog();
+				infos.Dispose();
 			}
 		}
 

@@ -37,6 +37,7 @@ namespace EvnoTo
             if (pictureAide.Width < pictureAide.Image.Width)
                 pictureAide.Width = pictureAide.Image.Width;
             g.DrawImage(pictureAide.Image, new Rectangle(pictureAide.Left, pictureAide.Top, pictureAide.Image.Width, pictureAide.Image.Height));
+            g.Dispose();
         }
 
         protected override void Dispose(bool disposing)

@@ -147,14 +147,15 @@ namespace EvnoTo
             // charge la listBox avec les camions
             ClassUtils.FillListBox(ref listBoxCamions, "@", ref s_listeCamionsPieces);
 
-            // met le camion passé par paramètre
+            // met le camion passé par paramètre, ou le premier s'il n'est pas dans la liste
             // provoque le tracé des rectangles
-            listBoxCamions.SelectedIndex = 0;
+            int indexCamion = Math.Max(0, listBoxCamions.Items.IndexOf(Camion));
+            listBoxCamions.SelectedIndex = indexCamion;
 
             // Setting SelectedIndex raises SelectedValueChanged, which selects the truck on the
             // service and recomputes the views; setting the same index again does not raise it a
             // second time. With an empty list, index 0 throws ArgumentOutOfRangeException.
-            listBoxCamions.SelectedIndex = 0;
+            listBoxCamions.SelectedIndex = indexCamion;
             InitInfosAffichage();
             this.Invalidate();
             // Set last so that VueCamions_Resize ignores the resize events raised while the form
@@ -620,10 +621,11 @@ namespace EvnoTo
             }
 
             // A flag value of '1' means the truck is too large to draw; the decode is skipped and
-            // the previous drawing remains in DessinVues2D.
+            // the previous truck's drawing is cleared.
             if (c_camionOK == '1')
             {
                 MessageBox.Show(Globals.getLibelle("ID_LIB_MESSAGE_CAMION_TROP_GRAND"));
+                ResetInfosDessin2D(ref DessinVues2D);
                 return;
             }
 
@@ -791,6 +793,7 @@ namespace EvnoTo
 
             Vue3D v = new Vue3D(infosCamionCourant.nomCamion);
             v.ShowDialog();
+            v.Dispose();
 
             // met à jour le mode d'affichage si besoin
             if (modeAffichageDlg != null)
@@ -938,6 +941,7 @@ namespace EvnoTo
         {
             VueContenuCamion v = new VueContenuCamion(infosCamionCourant.nomCamion);
             v.ShowDialog();
+            v.Dispose();
         }
 
         private void checkAffichCodes_CheckedChanged(object sender, EventArgs e)
@@ -971,12 +975,14 @@ namespace EvnoTo
                     // est une pile
                     VueInfosPile v = new VueInfosPile(infosCamionCourant.nomCamion, rect.infosDessin.idVue);
                     v.ShowDialog();
+                    v.Dispose();
                 }
                 else
                 {
                     // est une piéce
                     VueInfosUCUCM v = new VueInfosUCUCM(infosCamionCourant.nomCamion, rect.infosDessin.idVue, '1');
                     v.ShowDialog();
+                    v.Dispose();
                 }
             }
         }
@@ -1019,12 +1025,9 @@ namespace EvnoTo
             // deselectionne le camion courant
             int nOK = LOADServices.DeselectionnerCamionCourant(infosCamionCourant.nomCamion);
             if (nOK != 1)
-            {
                 MessageBox.Show("Probleme DeselectionnerCamionCourant");
-                return;
-            }
 
-            // ferme la fenetre d'affichage si elle existe
+            // ferme la fenetre d'affichage si elle existe, meme si la deselection a echoue
             if (modeAffichageDlg != null)
             {
                 // ForcerFermeture runs before Close, which lets the dialog actually close.
@@ -1037,6 +1040,7 @@ namespace EvnoTo
         {
             VueAideDetail v = new VueAideDetail();
             v.ShowDialog();
+            v.Dispose();
         }
 
         private void VueCamions_Deactivate(object sender, EventArgs e)
@@ -1175,7 +1179,7 @@ namespace EvnoTo
                 grid[0, i].Style.SelectionForeColor = PenBrush.getCouleurPourGridLegende(i);
 
                 grid[1, i].Style.SelectionBackColor = Color.Transparent;
-                grid[1, i].Style.SelectionBackColor = Color.Black;
+                grid[1, i].Style.SelectionForeColor = Color.Black;
             }
             grid.CurrentCell = null;
             // Mono does not always resize the AllCells text column when its values are set.

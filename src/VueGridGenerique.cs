@@ -92,17 +92,11 @@ namespace EvnoTo
             // If the form starts 135 px wider than the grid (610), a 900 px form gives a 765 px
             // grid.
             int dw = this.Width - (largeurVueInit - largeurGridInit);
-            if (dw >= largeurGridInit)
-            {
-                dataGridGeneric.Width = dw;
-            }
+            dataGridGeneric.Width = Math.Max(dw, largeurGridInit);
             int dh = this.Height - (hauteurVueInit - hauteurGridInit);
-            // The strict > leaves the grid unchanged when the height comes back to its starting
-            // value, and the grid never gets shorter than at start.
-            if (dh > hauteurGridInit)
-            {
-                dataGridGeneric.Height = dh ;
-            }
+            // The grid never gets shorter than at start, and comes back to that height with the
+            // form.
+            dataGridGeneric.Height = Math.Max(dh, hauteurGridInit);
         }
         private int typeInfos;
         private int largeurGridInit;

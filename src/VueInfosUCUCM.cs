@@ -42,8 +42,9 @@ namespace EvnoTo
             initGridInfoDL();
             ClassUtils.SetClipGrid(ref dataGridInfoDL, ref clip);
             // Column headers are hidden, so the first row is frozen to stay visible while
-            // scrolling.
-            dataGridInfoDL.Rows[0].Frozen = true;
+            // scrolling; a failed or empty answer leaves no row to freeze.
+            if (dataGridInfoDL.RowCount > 0)
+                dataGridInfoDL.Rows[0].Frozen = true;
             dataGridInfoDL.AutoResizeColumns();
             dataGridInfoDL.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             // The height leaves 50 px below the grid and the width leaves 20 px to the right. The

@@ -145,9 +145,9 @@ namespace EvnoTo
 		}
 
 		/// <summary>
-		/// The grid only grows: a new size below the initial one is ignored, so it never shrinks
-		/// under its designed size. Example: window 476 wide, grid 153, window dragged to 576 gives
-		/// a grid of 253.
+		/// The grid follows the window but never shrinks under its designed size. Example: window
+		/// 476 wide, grid 153, window dragged to 576 gives a grid of 253, and back to 476 a grid of
+		/// 153.
 		/// </summary>
 		private void VueModeAffichage_SizeChanged(object sender, System.EventArgs e)
 		{
@@ -159,15 +159,9 @@ namespace EvnoTo
 			{
 				this.affichee = true;
 				int nouvelleLargeurGrid = this.Width - (largeurVueInit-largeurGridInit);
-				if (nouvelleLargeurGrid > largeurGridInit)
-				{
-					dataGridLegende.Width = nouvelleLargeurGrid;
-				}
+				dataGridLegende.Width = Math.Max(nouvelleLargeurGrid, largeurGridInit);
 				int nouvelleHauteurGrid = this.Height - (hauteurVueInit-hauteurGridInit);
-				if (nouvelleHauteurGrid > hauteurGridInit)
-				{
-					dataGridLegende.Height = nouvelleHauteurGrid;
-				}
+				dataGridLegende.Height = Math.Max(nouvelleHauteurGrid, hauteurGridInit);
 			}
 		}
 

@@ -95,6 +95,8 @@ namespace EvnoTo.Tests
                 Assert.Equal("TR-201", infos[0, 1].Value);
                 Assert.Equal("TR-201", ((InfosCamion)Champ(vue, "infosCamionCourant")).nomCamion);
             }
+            using (VueCamions vue = new VueCamions("TR-102"))
+                Assert.Equal("TR-102", Controle<ListBox>(vue, "listBoxCamions").Text);
         }
 
         [Fact]

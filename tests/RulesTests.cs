@@ -97,7 +97,8 @@ namespace EvnoTo.Tests
     }
 
     /// <summary>
-    /// What the screens make of the engine's answers: a refused answer and a truck in anomaly.
+    /// What the screens make of the engine's answers: a refused answer and a truck in anomaly;
+    /// and how the grids of the windows follow their window.
     /// </summary>
     [Collection("Moteur")]
     public class AnswersTests
@@ -122,6 +123,25 @@ namespace EvnoTo.Tests
                 Assert.False(infos.camionOK);
                 Assert.Equal('1', infos.cAvecAnos);
                 Assert.Equal('1', (char)Acces.Champ(vue, "DepassementPoids"));
+            }
+        }
+
+        [Fact]
+        public void GridsFollowTheirWindowAndComeBackToTheirDesignedSize()
+        {
+            string clip = "A\tB";
+            using (VueGridGenerique generique = new VueGridGenerique("Grid", 0, 1, 2, "\r", "\t", ref clip))
+            using (VueModeAffichage legende = new VueModeAffichage())
+            {
+                foreach (DataGridView grid in new[] { Acces.Controle<DataGridView>(generique, "dataGridGeneric"), Acces.Controle<DataGridView>(legende, "dataGridLegende") })
+                {
+                    Form vue = grid.FindForm();
+                    Size initiale = grid.Size;
+                    vue.Size = new Size(vue.Width + 100, vue.Height + 80);
+                    Assert.Equal(new Size(initiale.Width + 100, initiale.Height + 80), grid.Size);
+                    vue.Size = new Size(vue.Width - 100, vue.Height - 80);
+                    Assert.Equal(initiale, grid.Size);
+                }
             }
         }
     }
