@@ -1070,7 +1070,7 @@ namespace EvnoTo
                     p.Orientation = pageCourante.Orientation;
                     gfx = XGraphics.FromPdfPage(p);
                     // New pages restart at y 10, not trans.Y; x still restarts at trans.X.
-                    t_y = 10;
+                    t_y = AppConst.N_TRANS_PDF_Y;
                 }
             }
             if (p != pageCourante)
@@ -1236,7 +1236,7 @@ namespace EvnoTo
                     p.Orientation = PageOrientation.Landscape;
                     gfx = XGraphics.FromPdfPage(p);
                     // The y on a new page skips the advance; the next row goes at 10.
-                    t_y = 10;
+                    t_y = AppConst.N_TRANS_PDF_Y;
                 }
                 else
                 {

@@ -126,13 +126,13 @@ namespace EvnoTo
                 // The side views place the centre at (x, z) and the top view at (x, y). The radius
                 // is 5 scaled and truncated: a scale of 2.0 gives 10 px, and any scale below 0.2
                 // gives 0.
-                vueDeDroite.DessinerCentreDeGravite(ref trans, pt, (int)((double)5 * echelle), echelle, e);
+                vueDeDroite.DessinerCentreDeGravite(ref trans, pt, (int)(AppConst.N_RAYON_CENTRE_GRAVITE * echelle), echelle, e);
                 pt.X = (int)xCentreDeGravite;
                 pt.Y = (int)zCentreDeGravite;
-                vueDeGauche.DessinerCentreDeGravite(ref trans, pt, (int)((double)5 * echelle), echelle, e);
+                vueDeGauche.DessinerCentreDeGravite(ref trans, pt, (int)(AppConst.N_RAYON_CENTRE_GRAVITE * echelle), echelle, e);
                 pt.X = (int)xCentreDeGravite;
                 pt.Y = (int)yCentreDeGravite;
-                vueDeDessus.DessinerCentreDeGravite(ref trans, pt, (int)((double)5 * echelle), echelle, e);
+                vueDeDessus.DessinerCentreDeGravite(ref trans, pt, (int)(AppConst.N_RAYON_CENTRE_GRAVITE * echelle), echelle, e);
             }
         }
 

@@ -375,10 +375,7 @@ namespace EvnoTo
 		private const int N_LOAD_CHAMP_SC_GETINFOSCAMIONENVOIEXPDEST__STRINFOS=3;
 
 		private const int N_LOAD_NB_CHAMPS_CS_GETPATHREPERTOIRE_FICHIERSPDF=N_LOAD_CHAMP_CS_USERNAME+1;
-		/// <summary>
-		/// Written as 1+1: index 0 plus the path at index 1.
-		/// </summary>
-		private const int N_LOAD_NB_CHAMPS_SC_GETPATHREPERTOIRE_FICHIERSPDF=1+1;
+		private const int N_LOAD_NB_CHAMPS_SC_GETPATHREPERTOIRE_FICHIERSPDF=2;
 		private const int N_LOAD_CHAMP_SC_GETPATHREPERTOIRE_FICHIERSPDF__PATH=1;
 
 		/// <summary>
@@ -500,9 +497,7 @@ namespace EvnoTo
 				monStreamWriter=new StreamWriter(nomFichierEnvoi);
 				monStreamWriter.WriteLine("test");
 				monStreamWriter.Close();
-				// Success returns the literal 1, which envoiMessage's wait loop also treats as
-				// "present". Failure returns CR.KO.
-				return(1);      
+				return(CR.OK);
 			}
 			catch
 			{
@@ -1530,7 +1525,7 @@ namespace EvnoTo
             messageSC.Clear();
 
             //Construction du message client-serveur specifique a la fonction.
-            messageCS.AjoutChampPlace("Global", N_LOAD_CHAMP_CS_USERNAME);
+            messageCS.AjoutChampPlace(AppConst.S_USER_GLOBAL, N_LOAD_CHAMP_CS_USERNAME);
             messageCS.AjoutChampPlace(identCamion, N_LOAD_CHAMP_CS_CALCULVUESRECTANGLE__IDENTCAMION);
             messageCS.AjoutChampPlace(string.Format("{0:d}", hauteurVueDessus), N_LOAD_CHAMP_CS_CALCULVUESRECTANGLE__HAUTEURVUEDESSUS);
             if (messageCS.Count() != N_LOAD_NB_CHAMPS_CS_CALCULVUESRECTANGLE)

@@ -97,7 +97,7 @@ namespace EvnoTo
         private static Color[] couleurGare = new Color[N_NB_MAX_BRUSH];
         private static Color[] couleurDateDL = new Color[N_NB_MAX_BRUSH];
         private static Color[] couleurExpediteur = new Color[N_NB_MAX_BRUSH];
-        private static Color[] couleurCPL2 = new Color[40];
+        private static Color[] couleurCPL2 = new Color[N_NB_MAX_BRUSH_CPL2];
         private static Color[] couleurDensite = new Color[N_NB_MAX_BRUSH];
         private static Color[] couleurTypePackaging = new Color[N_NB_MAX_BRUSH];
 

@@ -481,7 +481,7 @@ namespace EvnoTo
                 rect.Dessiner(this.mode, ref trans, ref origine, echelle, e);
             }
 
-            if (mode_affiche_codes == 1)
+            if (mode_affiche_codes == AppConst.AFFICHE_CODE)
             {
                 foreach (DessinRectangle rect in listeRectangles)
                 {
@@ -504,9 +504,9 @@ namespace EvnoTo
             // The cab is 12% of the cargo width and 60% of its height, placed echelle*10 to the
             // left of the cargo. Example: 500x200 at echelle 1 gives a 60x120 cab with its right
             // edge 10 left of the cargo.
-            rectCabine.Width = (int)(rectangle.Width * 0.12);
-            rectCabine.Height = (int)(rectangle.Height * 0.6);
-            rectCabine.X = rectangle.Left - (int)(echelle * 10 + rectCabine.Width);
+            rectCabine.Width = (int)(rectangle.Width * AppConst.D_RATIO_TAILLE_CABINE_LONGUEUR_CAMION);
+            rectCabine.Height = (int)(rectangle.Height * AppConst.D_RATIO_TAILLE_CABINE_LARGEUR_CAMION);
+            rectCabine.X = rectangle.Left - (int)(echelle * AppConst.N_DISTANCE_CABINE_CAMION + rectCabine.Width);
 
             // In the 'd' view the cab is centred vertically. Otherwise it sits against the top
             // edge in mode '1' and against the bottom edge in other modes.
@@ -560,8 +560,8 @@ namespace EvnoTo
             //On dessine la cabine
             Rectangle rectCabine;
             rectCabine = new Rectangle();
-            rectCabine.X = rectangle.Left - (int)(echelle * 10 + rectangle.Height * 0.6);
-            rectCabine.Width = (int)(rectangle.Height * 0.6);
+            rectCabine.X = rectangle.Left - (int)(echelle * AppConst.N_DISTANCE_CABINE_CAMION + rectangle.Height * AppConst.D_RATIO_TAILLE_CABINE_LARGEUR_CAMION);
+            rectCabine.Width = (int)(rectangle.Height * AppConst.D_RATIO_TAILLE_CABINE_LARGEUR_CAMION);
             rectCabine.Height = rectCabine.Width;
 
             if (TypeVue == 'd')
@@ -572,7 +572,7 @@ namespace EvnoTo
                 rectCabine.Y = rectangle.Bottom - rectCabine.Height;
             gfx.DrawRectangle(PenBrush.getBrushFillCabine(), rectCabine);
 
-            if (mode_affiche_codes == 1)
+            if (mode_affiche_codes == AppConst.AFFICHE_CODE)
             {
                 foreach (DessinRectangle rect in listeRectangles)
                 {

@@ -163,7 +163,7 @@ namespace EvnoTo
 			// The drawing is fetched again after every rotation, because the rotation is applied
 			// to the truck held by LOADServices and the local DessinVue3D only holds the decoded
 			// text.
-			valRet = LOADServices.GetInfosDessin3D(camionCourant, "@", ";", "$", 500000, out infosDessinCamion, out cDepassementCamion);
+			valRet = LOADServices.GetInfosDessin3D(camionCourant, "@", ";", "$", AppConst.TAILLE_MAX_BUFFER, out infosDessinCamion, out cDepassementCamion);
 			if (valRet != 1)
 			{
 				MessageBox.Show("Erreur GetInfosDessin3D");
@@ -526,7 +526,7 @@ namespace EvnoTo
 			}
 
 
-			valRet = LOADServices.GetInfosDessin3D(camionCourant, "@", ";", "$", 500000, out infosDessinCamion, out cDepassementCamion);
+			valRet = LOADServices.GetInfosDessin3D(camionCourant, "@", ";", "$", AppConst.TAILLE_MAX_BUFFER, out infosDessinCamion, out cDepassementCamion);
 			if (valRet != 1)
 			{
 				MessageBox.Show("Erreur GetInfosDessin3D");

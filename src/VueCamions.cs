@@ -31,7 +31,7 @@ namespace EvnoTo
         private const int N_OFFSET_BOTTOM_STRING = 3;
 
         private ToolTip toolTip = new ToolTip();     
-        private int mode_affiche_codes = 1;
+        private int mode_affiche_codes = AppConst.AFFICHE_CODE;
         private int profondeur = Globals.profondeurStandard;
         private int profondeurMultiple = Globals.profondeurStandard;
         private VueModeAffichage modeAffichageDlg = null;
@@ -123,7 +123,7 @@ namespace EvnoTo
             hauteurVueDessus = 120;
             // The initial scale maps the client height onto a 955-unit layout, e.g. a 974 client
             // height gives 974/955 ≈ 1.02; zoom and resize both start from echelleInit.
-            echelleInit = (1.0*this.ClientRectangle.Height) / 955;
+            echelleInit = (1.0*this.ClientRectangle.Height) / AppConst.D_CLIENT_HEIGHT_STANDARD;
             echelle = echelleInit;
 
             this.checkAffichCodes.CheckState = CheckState.Checked;
@@ -353,7 +353,7 @@ namespace EvnoTo
             }
             nIndexDebut = nIndexFin;
             // Only "K" counts as OK; any other status value marks the truck as not OK.
-            if (sTemp == "K")
+            if (sTemp == AppConst.S_CAMION_OK)
                 infosCamion.camionOK = true;
             else
                 infosCamion.camionOK = false;
@@ -600,7 +600,7 @@ namespace EvnoTo
             // @ delimiteur de champs
             // # signe la fin d'un enregistrement 
             // taille maxi en local de buffer douane
-            int nMaxBufferDouane = 500000;
+            int nMaxBufferDouane = AppConst.TAILLE_MAX_BUFFER;
 
             // buffers locaux
             string sBufferInfosDessin = "";
@@ -947,9 +947,9 @@ namespace EvnoTo
         private void checkAffichCodes_CheckedChanged(object sender, EventArgs e)
         {
             if (checkAffichCodes.CheckState == System.Windows.Forms.CheckState.Unchecked)
-                mode_affiche_codes = 0;
+                mode_affiche_codes = AppConst.AFFICHE_SANS_CODE;
             else
-                mode_affiche_codes = 1;
+                mode_affiche_codes = AppConst.AFFICHE_CODE;
 
             this.Invalidate();
         }
