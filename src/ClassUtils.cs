@@ -54,8 +54,7 @@ namespace EvnoTo
 			{
 				// An empty fraction such as "7." yields an empty field, which int.Parse rejects,
 				// so that input reports an error and returns 0.
-				double d = val ;
-				return d;
+				return val;
 			}
 			indDep = indDepNew;
 			try
@@ -1114,14 +1113,12 @@ namespace EvnoTo
             string str = "";
             int t_x = trans.X;
             int t_y = trans.Y;
-            int width, height;
-            width = height = 0;
             int widthMax = 0;
             int heightMax = 0;
             int sumWidth = 0;
 
             //police fixe pour connaitre bonnes dim
-            XFont font = new XFont(dataGrid.Font.Name, (double)dataGrid.Font.Size);
+            XFont font = new XFont(dataGrid.Font.Name, dataGrid.Font.Size);
 
             try
             {
@@ -1240,7 +1237,7 @@ namespace EvnoTo
                 }
                 else
                 {
-                    t_y += (int)(heightFinal * (zoom));
+                    t_y += (int)(heightFinal * zoom);
                 }
             }
             if (p != pageCourante)

@@ -121,17 +121,17 @@ namespace EvnoTo
                 System.Drawing.Point pt;
                 pt = new System.Drawing.Point(0, 0);
 
-                pt.X = (int)xCentreDeGravite;
-                pt.Y = (int)zCentreDeGravite;
+                pt.X = xCentreDeGravite;
+                pt.Y = zCentreDeGravite;
                 // The side views place the centre at (x, z) and the top view at (x, y). The radius
                 // is 5 scaled and truncated: a scale of 2.0 gives 10 px, and any scale below 0.2
                 // gives 0.
                 vueDeDroite.DessinerCentreDeGravite(ref trans, pt, (int)(AppConst.N_RAYON_CENTRE_GRAVITE * echelle), echelle, e);
-                pt.X = (int)xCentreDeGravite;
-                pt.Y = (int)zCentreDeGravite;
+                pt.X = xCentreDeGravite;
+                pt.Y = zCentreDeGravite;
                 vueDeGauche.DessinerCentreDeGravite(ref trans, pt, (int)(AppConst.N_RAYON_CENTRE_GRAVITE * echelle), echelle, e);
-                pt.X = (int)xCentreDeGravite;
-                pt.Y = (int)yCentreDeGravite;
+                pt.X = xCentreDeGravite;
+                pt.Y = yCentreDeGravite;
                 vueDeDessus.DessinerCentreDeGravite(ref trans, pt, (int)(AppConst.N_RAYON_CENTRE_GRAVITE * echelle), echelle, e);
             }
         }

@@ -227,7 +227,6 @@ namespace EvnoTo
             string outString;
             DessinRectangle rect = new DessinRectangle();
             index = 0; fin = 0;
-            index = 0;
 
             //On decode le dessin
             nb = ClassUtils.GetNextChampByRef(ref sRectangle, sepInfosRect, index, out outString, out fin);
@@ -525,7 +524,7 @@ namespace EvnoTo
         /// </summary>
         public void AfficherTexte(string texte, Font font, Brush brush, PaintEventArgs e)
         {
-            e.Graphics.DrawString(texte, font, brush, (float)(ZoneDessin.Left + ZoneDessin.Width / 3), (float)(ZoneDessin.Top + ZoneDessin.Height / 3));
+            e.Graphics.DrawString(texte, font, brush, ZoneDessin.Left + ZoneDessin.Width / 3, ZoneDessin.Top + ZoneDessin.Height / 3);
         }
 
         /// <summary>

@@ -61,8 +61,6 @@ namespace EvnoTo
 
 			butZoomPlus.Text=Globals.getLibelle("ID_LIB_ZOOM_PLUS");
 			butZoomMoins.Text=Globals.getLibelle("ID_LIB_ZOOM_MOINS");
-			butZoomPlus.Text=Globals.getLibelle("ID_LIB_ZOOM_PLUS");
-			butZoomMoins.Text=Globals.getLibelle("ID_LIB_ZOOM_MOINS");
 			butXPlus.Text="+";
 			butXMoins.Text="-";
 			butXmoinsMoins.Text="--";

@@ -340,7 +340,7 @@ namespace EvnoTo
             // previous load untouched.
             if (bufferDessin.Length <= 0)
             {
-                infosCamion.camionOK = false; ;
+                infosCamion.camionOK = false;
                 return;
             }
 

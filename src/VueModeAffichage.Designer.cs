@@ -2,15 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.SqlClient;
-using System.IO.Ports;
-using System.Net.Sockets;
-using System.Data.SqlTypes;
-using System.Security.Cryptography;
-using PdfSharp.Drawing;
-using PdfSharp.Pdf;
-using PdfSharp.Drawing.Layout;
-using System.Drawing.Drawing2D;
 
 namespace EvnoTo
 {
