@@ -604,7 +604,7 @@ namespace EvnoTo
 
             // buffers locaux
             string sBufferInfosDessin = "";
-            char c_camionOK = '0';
+            char cDepassementCamion = '0';
 
             // erreur
             int nOK;
@@ -613,7 +613,7 @@ namespace EvnoTo
             AfficherGrilleInfosCamion();
 
             // informations de dessin
-            nOK = LOADServices.GetInfosDessin(infosCamionCourant.nomCamion, "@", "#", nMaxBufferDouane, out sBufferInfosDessin, out c_camionOK);
+            nOK = LOADServices.GetInfosDessin(infosCamionCourant.nomCamion, "@", "#", nMaxBufferDouane, out sBufferInfosDessin, out cDepassementCamion);
             if (nOK != 1)
             {
                 MessageBox.Show("Probleme GetInfosDessin");
@@ -622,7 +622,7 @@ namespace EvnoTo
 
             // A flag value of '1' means the truck is too large to draw; the decode is skipped and
             // the previous truck's drawing is cleared.
-            if (c_camionOK == '1')
+            if (cDepassementCamion == '1')
             {
                 MessageBox.Show(Globals.getLibelle("ID_LIB_MESSAGE_CAMION_TROP_GRAND"));
                 ResetInfosDessin2D(ref DessinVues2D);
